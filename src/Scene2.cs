@@ -10,8 +10,8 @@ public class Scene2 : MonoBehaviour
 {
     /// <summary>
     /// Counts chicken slices placed on their targets. It is static, so every Scene2 instance adds
-    /// to the same count. It goes 0, 1, 2, 3, 4, one step per slot, and it survives reloading the
-    /// scene.
+    /// to the same count. It goes 0, 1, 2, 3, 4, one step per slot, and starts again from 0 when the
+    /// pizza1 stage starts.
     /// </summary>
     private static int bas;
 
@@ -26,6 +26,7 @@ public class Scene2 : MonoBehaviour
     private void Start()
     {
         ConsoliAds.Instance.ShowBanner(0);
+        if (gameObject.name == "pizza1") bas = 0;
     }
 
     private void Update()

@@ -16,13 +16,14 @@ public class Scene3 : MonoBehaviour {
 	public GameObject pizza2;
 	public GameObject pizza3;
 	/// <summary>
-	/// Static, so the count is shared by every Scene3 instance and survives reloading this scene;
-	/// only the Mainplate instance ever raises it, and nothing shown resets it to zero.
+	/// Static, so the count is shared by every Scene3 instance; only the Mainplate instance ever
+	/// raises it, and it starts again from zero when the pizza2 stage starts.
 	/// </summary>
 	private static int count = 0;
 	
 	void Start () {
 		ConsoliAds.Instance.ShowBanner(0);
+		if (gameObject.name == "pizza2") count = 0;
 	}
 
 	void Update () {

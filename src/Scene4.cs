@@ -13,8 +13,8 @@ public class Scene4 : MonoBehaviour {
 	public GameObject bigplate2;
 private IEnumerator coroutine;
 	/// <summary>
-	/// These counters are static, so they are shared by every Scene4 instance in the scene and keep
-	/// their values when the scene is reloaded; nothing here resets them to zero.
+	/// These counters are static, so they are shared by every Scene4 instance in the scene; they
+	/// start again from zero when the pizza3 stage starts.
 	/// </summary>
 	static int chi = 0;
 	static int on =0;
@@ -24,6 +24,7 @@ private IEnumerator coroutine;
 	public GameObject QuitPanel;
 	void Start () {
 	ConsoliAds.Instance.ShowBanner (0);
+	if(gameObject.name=="pizza3") chi = on = to = ch = cp = 0;
 	}
 	
 	void Update () {
@@ -378,9 +379,7 @@ void OnTriggerEnter2D(Collider2D Col)
 	}
 	void Retry()
 	{
-		// Retry and Back both go to Scene1. Because the counters are static, they are not cleared
-		// by this reload.
-		SceneManager.LoadScene ("Scene1");
+		SceneManager.LoadScene ("Scene2");
 	}
 	void Back()
 	{
