@@ -18,7 +18,7 @@ public class Scene1 : MonoBehaviour {
 	void Update () {
 		     if (Input.GetKeyDown(KeyCode.Escape))
         {
-        	// Time stays frozen until nobtn sets it back to 1.
+        	// Time stays frozen until nobtn or Con sets it back to 1.
         	Time.timeScale=0;
            QuitPanel.SetActive(true);
         }
@@ -96,7 +96,7 @@ public class Scene1 : MonoBehaviour {
     public void nobtn()
     {
         QuitPanel.SetActive(false);
-        Time.timeScale=1;
+        Time.timeScale = GameObject.Find("con").GetComponent<tk2dButton>().enabled ? 0 : 1;
     }
 
 

@@ -701,12 +701,12 @@ public class Scene2 : MonoBehaviour
     }
 
     /// <summary>
-    /// Closes the quit prompt opened by the back key and restores a time scale of 1. That resumes
-    /// play even if the game was paused before the back key was pressed.
+    /// Closes the quit prompt opened by the back key and restores a time scale of 1, or keeps 0
+    /// if the game was paused before the back key was pressed.
     /// </summary>
     public void nobtn()
     {
         QuitPanel.SetActive(false);
-        Time.timeScale = 1;
+        Time.timeScale = GameObject.Find("con").GetComponent<tk2dButton>().enabled ? 0 : 1;
     }
 }

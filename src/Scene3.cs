@@ -28,7 +28,7 @@ public class Scene3 : MonoBehaviour {
 
 	void Update () {
 		if (Input.GetKeyDown (KeyCode.Escape)) {
-			// Freezing time also stops the scaled-time coroutines until nobtn sets the scale back
+			// Freezing time also stops the scaled-time coroutines until nobtn or Con sets the scale back
 			// to 1.
 			Time.timeScale = 0;
 			QuitPanel.SetActive (true);
@@ -172,7 +172,7 @@ public class Scene3 : MonoBehaviour {
 	public void nobtn()
 	{
 		QuitPanel.SetActive (false);
-		Time.timeScale = 1;
+		Time.timeScale = GameObject.Find ("con").GetComponent<tk2dButton>().enabled ? 0 : 1;
 	}
 	
 }

@@ -411,8 +411,8 @@ void OnTriggerEnter2D(Collider2D Col)
 	public void nobtn()
 	{
 		QuitPanel.SetActive(false);
-		// This undoes the Escape pause. It always restores a timeScale of 1, even if the game had
+		// This undoes the Escape pause. It restores a timeScale of 1, or keeps 0 if the game had
 		// been paused through Pause first.
-		Time.timeScale = 1;
+		Time.timeScale = GameObject.Find ("con").GetComponent<tk2dButton>().enabled ? 0f : 1f;
 	}
 }

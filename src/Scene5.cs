@@ -23,7 +23,7 @@ public class Scene5 : MonoBehaviour {
 	void Update ()
 	{
 		// Escape freezes scaled time, so every pending WaitForSeconds below also stops until nobtn
-		// sets timeScale back to 1.
+		// or Con sets timeScale back to 1.
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Time.timeScale=0;
@@ -423,8 +423,9 @@ public class Scene5 : MonoBehaviour {
 	}
 	public void nobtn()
 	{
-		// This undoes the Escape handler in Update, both the panel and the freeze.
+		// This undoes the Escape handler in Update, both the panel and the freeze,
+		// unless the game was paused first.
 		QuitPanel.SetActive (false);
-		Time.timeScale = 1.0f;
+		Time.timeScale = GameObject.Find ("con").GetComponent<tk2dButton> ().enabled ? 0 : 1.0f;
 	}
 }
