@@ -28,8 +28,8 @@ public class Scene3 : MonoBehaviour {
 
 	void Update () {
 		if (Input.GetKeyDown (KeyCode.Escape)) {
-			// Freezing time also stops the scaled-time coroutines until nobtn or Con sets the scale back
-			// to 1.
+			// Freezing time also stops the scaled-time coroutines until nobtn or Con sets the scale
+			// back to 1.
 			Time.timeScale = 0;
 			QuitPanel.SetActive (true);
 		}
